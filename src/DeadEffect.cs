@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// 消滅したときのエフェクト
+public class DeadEffect : ParticleSystemEffect
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using MyUtil;
+
+/// <summary>
+/// Pools EffectBase prefabs; all of the behaviour comes from PoolMgrBase.
+/// </summary>
+public class EffectMgr : PoolMgrBase<EffectBase,EffectMgr> {
+
+}

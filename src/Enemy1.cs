@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass, likely one per enemy variant prefab.
+/// </summary>
+public class Enemy1 : EnemyBase 
+{
+}

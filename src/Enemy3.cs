@@ -1,0 +1,5 @@
+using UnityEngine;
+/// <summary>
+/// Empty subclass, likely one per enemy variant prefab.
+/// </summary>
+public class Enemy3 : EnemyBase { }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// 着弾したときのエフェクト
+public class HitEffect : EffectBase
+{
+}
