@@ -11,11 +11,11 @@ public class InputMgr : ManagerBase<InputMgr>
     
 	Vector2 InputMouse = new Vector2 ();
 	/// <summary>
-	/// Arrays are sized by MaxCount, so new keys must be added to the enum before MaxCount.
+	/// Arrays are sized by MAX_NUMBER, so new keys must be added to the enum before MAX_NUMBER.
 	/// </summary>
-	bool[] inputKey = new bool[(int)InputKey.MaxCount];
-    bool[] lastInputKey = new bool[(int)InputKey.MaxCount];
-    bool[] inputKeyDown = new bool[(int)InputKey.MaxCount];
+	bool[] inputKey = new bool[(int)InputKey.MAX_NUMBER];
+    bool[] lastInputKey = new bool[(int)InputKey.MAX_NUMBER];
+    bool[] inputKeyDown = new bool[(int)InputKey.MAX_NUMBER];
     Vector2 InputArrow = new Vector2 ();
 
     public InputMgr()
@@ -135,17 +135,4 @@ public class InputMgr : ManagerBase<InputMgr>
 
 
 
-}
-
-public enum InputKey{
-	Left,
-	Right,
-	Up,
-	Down,
-	Jump,
-	Shot,
-	Eject,
-	Accel,
-
-	MaxCount
 }
