@@ -719,6 +719,7 @@ public class WordMgr
 	{
 		nowInputCnt = 0;
 		lockOnStrIndex = -1;
+		keySetting.wordCanncel ();
 	}
 
 	public void canncelLockOn ()
