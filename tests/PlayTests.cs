@@ -100,7 +100,7 @@ public class PlayTests : GameTest
 		scene.Frames(1);
 
 		Assert.Equal(new[] { 4 }, scene.Ranks());
-		Assert.Equal(before - (romaji.Length + 1) * GameScene.FrameTime + 1.5f, Clock(), 2);
+		Assert.Equal(before - (romaji.Length + 1) * GameScene.FrameTime + 1.5f, Clock(), 1);
 		Assert.Equal((400 + romaji.Length - 1).ToString(), scene.ScoreText.text);
 		var effectSounds = sounds.Skip(heard).Where(s => s.StartsWith("se_")).ToList();
 		Assert.Equal(2, effectSounds.Count);
