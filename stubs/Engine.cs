@@ -87,7 +87,7 @@ namespace UnityEngine
 		/// <summary>
 		/// The live scene objects that are active in the hierarchy.
 		/// </summary>
-		public static IEnumerable<GameObject> Objects()
+		internal static IEnumerable<GameObject> Objects()
 		{
 			return objects.Where(go => inScene(go) && go.activeInHierarchy).ToList();
 		}

@@ -164,8 +164,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 	}
 
 	/// <summary>
@@ -179,7 +177,7 @@ namespace UnityEngine
 		[SerializeField] Quaternion rot = Quaternion.identity;
 		[SerializeField] Vector3 scale = Vector3.one;
 
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform parent { get { return parentTransform; } }
 
 		public Vector3 localPosition { get { return local; } set { local = value; } }
 

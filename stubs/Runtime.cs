@@ -16,7 +16,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Backspace, Return, Space, Exclaim, Minus, Question,
+		None, Backspace, Space, Exclaim, Minus, Question,
 		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
 		UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0, Mouse1
 	}
