@@ -32,7 +32,8 @@ namespace UnityEngine
 		public static void MarkPrefab(GameObject prefab) { prefab.isPrefab = true; }
 
 		/// <summary>
-		/// Every Awake of the scene's active objects, then OnEnable; an inactive one waits for its first activation.
+		/// Awake, then OnEnable, for each active object of the scene, before any Start; an inactive one waits
+		/// for its first activation.
 		/// </summary>
 		public static void Load()
 		{
