@@ -24,7 +24,6 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static bool loaded;
-		static int cloning;
 
 		/// <summary>
 		/// A prefab stays out of the scene: no Find sees it and none of its methods run.
@@ -125,25 +124,27 @@ namespace UnityEngine
 			{
 				foreach (var c in go.components.ToArray())
 				{
-					if (!alive(c)) continue;
-					if (!c.awoken)
-					{
-						c.awoken = true;
-						call(c, "Awake");
-					}
-					if (alive(c)) call(c, "OnEnable");
+					if (alive(c)) enable(c);
 				}
 			}
 		}
 
-		internal static void Added(Component c)
+		/// <summary>
+		/// Awake the first time, then OnEnable unless Awake took the component away.
+		/// </summary>
+		static void enable(Component c)
 		{
-			if (loaded && cloning == 0 && alive(c))
+			if (!c.awoken)
 			{
 				c.awoken = true;
 				call(c, "Awake");
-				if (alive(c)) call(c, "OnEnable");
 			}
+			if (alive(c)) call(c, "OnEnable");
+		}
+
+		internal static void Added(Component c)
+		{
+			if (loaded && alive(c)) enable(c);
 		}
 
 		/// <summary>
@@ -198,16 +199,7 @@ namespace UnityEngine
 		{
 			var source = original as GameObject ?? ((Component)(Object)original).gameObject;
 			var map = new Dictionary<Object, Object>();
-			cloning++;
-			GameObject copy;
-			try
-			{
-				copy = clone(source, null, map);
-			}
-			finally
-			{
-				cloning--;
-			}
+			var copy = clone(source, null, map);
 			copy.name = source.name + "(Clone)";
 			foreach (var pair in map)
 			{

@@ -138,7 +138,7 @@ namespace UnityEngine
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			return Engine.Objects().FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
+			return Engine.Objects().FirstOrDefault(go => go.tag == tag);
 		}
 	}
 
