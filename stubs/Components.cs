@@ -1,5 +1,5 @@
 // Stand-in for Unity's built-in components and assets: Camera (a plain, consistent projection),
-// AudioSource (keeps what last played and tells who listens), Animator, ParticleSystem, Rigidbody, and
+// AudioSource (tells who listens what it plays), Animator, ParticleSystem (nothing is drawn), Rigidbody, and
 // AudioClip and Sprite as named blank placeholders.
 using System;
 using System.Collections.Generic;
@@ -34,7 +34,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool isPlaying;
-		public AudioClip lastPlayed;
 
 		public void Play()
 		{
@@ -48,7 +47,6 @@ namespace UnityEngine
 
 		void start(AudioClip started)
 		{
-			lastPlayed = started;
 			if (played != null) played(this, started);
 		}
 	}
@@ -65,15 +63,13 @@ namespace UnityEngine
 	{
 		[SerializeField] float seconds = 1f;
 
-		public bool isPlaying;
-
 		/// <summary>
 		/// Set by the host as the inspector would.
 		/// </summary>
 		public float duration { get { return seconds; } set { seconds = value; } }
 
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public class Rigidbody : Component
