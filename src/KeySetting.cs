@@ -256,7 +256,7 @@ public class KeySetting{
 		// call passes false so this check runs only one level deep.
 		if (checkNN) {
 			//こ場合
-			if (!nFlag && str_b == "N") {
+			if (!nFlag && str_b == "N" && tmpWord == "N" && str_a != string.Empty) {
 				if (checkKey (charCode, word, inputCnt + 1, false).flag || charStr == str_a) {
 					if (str_a != "A" && str_a != "I" && str_a != "U" && str_a != "E" && str_a != "O") {
 						if (!(str_aa == "N" && (str_aaa != "A" || str_aaa != "I" || str_aaa != "U" || str_aaa != "E" || str_aaa != "O"))) {

@@ -58,6 +58,8 @@ public class RuleTests : GameTest
 	[InlineData("RENNAI", "RENAI")]
 	[InlineData("FAIRU", "HAIRU")]
 	[InlineData("SIRO", "SIRU")]
+	[InlineData("HONN", "HONQ")]
+	[InlineData("NEKO", "NKO")]
 	public void SpellingsOfOtherKanaAreRefused(string word, string keys)
 	{
 		Assert.False(accepts(word, keys));
