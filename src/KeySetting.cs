@@ -259,7 +259,7 @@ public class KeySetting{
 			if (!nFlag && str_b == "N" && tmpWord == "N" && str_a != string.Empty) {
 				if (checkKey (charCode, word, inputCnt + 1, false).flag || charStr == str_a) {
 					if (str_a != "A" && str_a != "I" && str_a != "U" && str_a != "E" && str_a != "O") {
-						if (!(str_aa == "N" && (str_aaa != "A" || str_aaa != "I" || str_aaa != "U" || str_aaa != "E" || str_aaa != "O"))) {
+						if (!(str_aa == "N" && (str_aaa != "A" && str_aaa != "I" && str_aaa != "U" && str_aaa != "E" && str_aaa != "O"))) {
 							// Not used before Y plus A, U or O, because NYA is its own syllable
 							// and would be read differently.
 							if (!(str_a == "Y" && (str_aa == "A" || str_aa == "U" || str_aa == "O"))) {
