@@ -116,13 +116,13 @@ public class GamePanel : GUIPanel
     }
 
     /// <summary>
-    /// val runs from 0 (closed) to 1. The offset is applied in the close-minus-open direction, so
-    /// at 1 each door sits at close + (close - open) on x. Example: close 0, open -5 gives x = 5.
+    /// val runs from 0 (closed) to 1 (open): each door moves on x from its closed position to its
+    /// open marker. Example: close 0, open -5 gives x = -5 at 1.
     /// </summary>
     void updateDoorOpen(float val)
     {
-        float leftPosX = LeftClosePos.x + (LeftClosePos.x - LeftOpenPos.x) * val;
-        float rightPosX = RightClosePos.x + (RightClosePos.x - RightOpenPos.x) * val;
+        float leftPosX = LeftClosePos.x + (LeftOpenPos.x - LeftClosePos.x) * val;
+        float rightPosX = RightClosePos.x + (RightOpenPos.x - RightClosePos.x) * val;
         // Only x is changed; y and z keep whatever the door currently has.
         Vector3 laccalpos = LeftDoor.transform.localPosition;
         laccalpos.x = leftPosX;
