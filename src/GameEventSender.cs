@@ -38,8 +38,9 @@ public class GameEventSender : SingletonMonoBehaviour<GameEventSender> {
 		gameStateEndEvent [(int)state] += gameEvent; 
 	}
 	public void RemoveEvent(GameState state , GameEvent gameEvent){
-		// This removes the handler only from the Start chain.
+		gameStateAwakeEvent [(int)state] -= gameEvent; 
 		gameStateStartEvent [(int)state] -= gameEvent; 
+		gameStateEndEvent [(int)state] -= gameEvent; 
 	}
 
 }
