@@ -48,8 +48,8 @@ public class PoolMgrBase<PooledClass,T>:ManagerBase<T> where PooledClass : Poole
 		foreach (PooledClass p in prefabs) {
 			if (prefabDic.ContainsKey (p.GetType ())) {
 				Debug.LogError ("Dictionary key is already exists : "+p.GetType());
+				continue;
 			}
-			// A duplicate type is logged above, but Add still throws on it.
 			prefabDic.Add (p.GetType (), p);
 		}
 	}
