@@ -305,7 +305,7 @@ public class WordData
 		data [231] = new Word ("集中力", "SHUUTYUURYOKU");
 		data [232] = new Word ("報道番組", "HOUDOUBANGUMI");
 		data [233] = new Word ("偏向報道", "HENKOUHOUDOU");
-		data [234] = new Word ("純愛特急", "RENAITOKKYUU");
+		data [234] = new Word ("純愛特急", "JUNNAITOKKYUU");
 		data [235] = new Word ("切込隊長", "KIRIKOMITAITYOU");
 		data [236] = new Word ("シリアルナンバー", "SIRIARUNANBA-");
 
