@@ -105,7 +105,7 @@ static class Program
 	/// </summary>
 	static string view(GameScene scene, out string key)
 	{
-		var gui = SingletonMonoBehaviour<GUIManagerEx>.Instance;
+		var gui = GUIManagerEx.Instance;
 		var lines = new List<string>();
 		string time = "", seconds = "";
 		if (gui.IsOpen<TitlePanel>())

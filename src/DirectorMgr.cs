@@ -46,7 +46,7 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
         level = 0;
 		clearedStageCnt = 1;
 
-        SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetClearedStage(clearedStageCnt);
+        GUIManagerEx.Instance.GetPanel<GamePanel>().SetClearedStage(clearedStageCnt);
         
 		canInputKey = false;
 
@@ -67,21 +67,21 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 
 		yield return new WaitForSeconds (1.5f);
 
-		SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel> ().SetExplainActive (true);
+		GUIManagerEx.Instance.GetPanel<GamePanel> ().SetExplainActive (true);
 
 		yield return new WaitUntil (() => Input.GetKeyDown (KeyCode.Space));
 
 
-		SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel> ().SetExplainActive (false);
+		GUIManagerEx.Instance.GetPanel<GamePanel> ().SetExplainActive (false);
 
 
         yield return new WaitForSeconds(2);
         canInputKey = true;
 
-        SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().OpenDoor(DoorMoveTime);
+        GUIManagerEx.Instance.GetPanel<GamePanel>().OpenDoor(DoorMoveTime);
 
-        SingletonMonoBehaviour<CameraMgr>.Instance.MoveRandomIndex (level);
-        SingletonMonoBehaviour<EnemyMgr>.Instance.SpawnOnCurrent (level);
+        CameraMgr.Instance.MoveRandomIndex (level);
+        EnemyMgr.Instance.SpawnOnCurrent (level);
     }
 
 
@@ -100,13 +100,13 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 
 	void updateGameTime(){
 
-		if (SingletonMonoBehaviour<GameMgr>.Instance.state != GameState.InGame) {
+		if (GameMgr.Instance.state != GameState.InGame) {
 			return;
 		}
 
 		// The clock only runs while TypeMgr reports words left, so time spent in door transitions
 		// does not count.
-		if(SingletonMonoBehaviour<TypeMgr>.Instance.IsRemainWordHas()){
+		if(TypeMgr.Instance.IsRemainWordHas()){
 			currentGameDuration -= Time.deltaTime;
 
 			currentPlayTime += Time.deltaTime;
@@ -117,13 +117,13 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 		if (currentGameDuration <= 0) {
 			currentGameDuration = 0;
 
-			SingletonMonoBehaviour<SoundEffectMgr>.Instance.Set(SEType.WHISTLE);
-			SingletonMonoBehaviour<GameMgr>.Instance.OnInitReult ();
+			SoundEffectMgr.Instance.Set(SEType.WHISTLE);
+			GameMgr.Instance.OnInitReult ();
 
 		}
 
 
-        SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetTime(currentGameDuration);
+        GUIManagerEx.Instance.GetPanel<GamePanel>().SetTime(currentGameDuration);
 	}
 	public void AddGameTime(float t){
 		currentGameDuration += t;
@@ -138,7 +138,7 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 
 	void initScoreData(){
 		currentScore = 0;
-        SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetScore(currentScore);
+        GUIManagerEx.Instance.GetPanel<GamePanel>().SetScore(currentScore);
 
 	}
 	/// <summary>
@@ -152,13 +152,13 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 
 		currentScore += s + bonus + currentCombo;
 
-        SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetScore(currentScore);
+        GUIManagerEx.Instance.GetPanel<GamePanel>().SetScore(currentScore);
 	}
 
 
 	public void OnKilledEnemy(){
 
-		if(SingletonMonoBehaviour<EnemyMgr>.Instance.CheckAllEnemyKilled()){
+		if(EnemyMgr.Instance.CheckAllEnemyKilled()){
 
 			StartCoroutine (coroutineDoorCloseAndOpen ());
 
@@ -166,18 +166,18 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 	}
 
 	System.Collections.IEnumerator coroutineDoorCloseAndOpen(){
-        if (SingletonMonoBehaviour<GameMgr>.Instance.state != GameState.InGame)
+        if (GameMgr.Instance.state != GameState.InGame)
         {
             yield break;
         }
 
-        SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().CloseDoor(DoorMoveTime);
+        GUIManagerEx.Instance.GetPanel<GamePanel>().CloseDoor(DoorMoveTime);
 
 		clearedStageCnt++;
 		// The level goes up every 10 rooms: a count of 9 gives level 0, and 10 gives level 1.
 		level = clearedStageCnt / 10;
 
-		SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel> ().SetClearedStage (clearedStageCnt);
+		GUIManagerEx.Instance.GetPanel<GamePanel> ().SetClearedStage (clearedStageCnt);
 
 
 
@@ -187,40 +187,40 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 		// At every tenth room the level-up banner blinks 3 times over 3 seconds, instead of the
 		// usual extra wait.
 		if(clearedStageCnt % 10 == 0){
-			SingletonMonoBehaviour<SoundEffectMgr>.Instance.Set (SEType.LEVEL_UP);
+			SoundEffectMgr.Instance.Set (SEType.LEVEL_UP);
 
-			SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetLevelUpActive(true);
+			GUIManagerEx.Instance.GetPanel<GamePanel>().SetLevelUpActive(true);
 			yield return new WaitForSeconds (0.5f);
 
-			SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetLevelUpActive(false);
+			GUIManagerEx.Instance.GetPanel<GamePanel>().SetLevelUpActive(false);
 			yield return new WaitForSeconds (0.5f);
-			SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetLevelUpActive(true);
+			GUIManagerEx.Instance.GetPanel<GamePanel>().SetLevelUpActive(true);
 			yield return new WaitForSeconds (0.5f);
-			SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetLevelUpActive(false);
+			GUIManagerEx.Instance.GetPanel<GamePanel>().SetLevelUpActive(false);
 			yield return new WaitForSeconds (0.5f);
-			SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetLevelUpActive(true);
+			GUIManagerEx.Instance.GetPanel<GamePanel>().SetLevelUpActive(true);
 			yield return new WaitForSeconds (0.5f);
-			SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().SetLevelUpActive(false);
+			GUIManagerEx.Instance.GetPanel<GamePanel>().SetLevelUpActive(false);
 		}else{
 			yield return new WaitForSeconds (DoorMoveTime);
 		}
 
         // The round can end during the waits above; without this check enemies would spawn after
         // the result screen.
-        if (SingletonMonoBehaviour<GameMgr>.Instance.state != GameState.InGame)
+        if (GameMgr.Instance.state != GameState.InGame)
         {
             yield break;
         }
         MoveNextArea ();
 
 
-        SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>().OpenDoor(DoorMoveTime);
+        GUIManagerEx.Instance.GetPanel<GamePanel>().OpenDoor(DoorMoveTime);
     }
 
 
     void MoveNextArea()
     {
-        SingletonMonoBehaviour<CameraMgr>.Instance.MoveRandomIndex (level);
-        SingletonMonoBehaviour<EnemyMgr>.Instance.SpawnOnCurrent (level);
+        CameraMgr.Instance.MoveRandomIndex (level);
+        EnemyMgr.Instance.SpawnOnCurrent (level);
     }
 }

@@ -33,7 +33,7 @@ public class EnemyBase : PooledClassBase
 
     void lookForCamera()
     {
-        var cam=SingletonMonoBehaviour<CameraMgr>.Instance.MainCamera;
+        var cam=CameraMgr.Instance.MainCamera;
         var dir=cam.transform.position-transform.position;
         // Only yaw is changed, so the enemy turns toward the camera without tilting.
         var rotY=Mathf.Atan2(dir.x,dir.z)*Mathf.Rad2Deg;
@@ -51,10 +51,10 @@ public class EnemyBase : PooledClassBase
         SetDead();
 
         StartCoroutine(coroutineDeadLater());
-        SingletonMonoBehaviour<EffectMgr>.Instance.Set<DeadEffect>(transform.position,transform.rotation);
+        EffectMgr.Instance.Set<DeadEffect>(transform.position,transform.rotation);
 
         var r = Random.Range(0, HimeiIndexs.Length);
-        SingletonMonoBehaviour<SoundEffectMgr>.Instance.Set(HimeiIndexs[r]);
+        SoundEffectMgr.Instance.Set(HimeiIndexs[r]);
     }
 
     /// <summary>
@@ -63,8 +63,8 @@ public class EnemyBase : PooledClassBase
     IEnumerator coroutineDeadLater()
     {
         yield return new WaitForSeconds(3f);
-        SingletonMonoBehaviour<EnemyMgr>.Instance.Remove(this);
-        SingletonMonoBehaviour<DirectorMgr>.Instance.OnKilledEnemy();
+        EnemyMgr.Instance.Remove(this);
+        DirectorMgr.Instance.OnKilledEnemy();
     }
 
     void SetIdle()

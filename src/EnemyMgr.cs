@@ -26,14 +26,14 @@ public class EnemyMgr : PoolMgrBase<EnemyBase ,EnemyMgr> {
     public void SpawnEnemy(int index, Vector3 pos)
     {
         EnemyBase enemy = Set(index, pos, Quaternion.identity);
-        WordFrame frame = SingletonMonoBehaviour<TypeMgr>.Instance.SetWordFrame(enemy);
+        WordFrame frame = TypeMgr.Instance.SetWordFrame(enemy);
     }
 
     public void SpawnOnCurrent(int level)
     {
         var levelOffset = level % 4;
 
-        var cameraData = SingletonMonoBehaviour<CameraMgr>.Instance.GetCurrentPosData ();
+        var cameraData = CameraMgr.Instance.GetCurrentPosData ();
 
 
         Vector3[] posArray = cameraData.PosDatas;

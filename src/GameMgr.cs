@@ -40,8 +40,8 @@ public class GameMgr : SingletonMonoBehaviour<GameMgr>
 		// Moving to the current state does nothing. End runs first, Init next, and state is
 		// updated only after both, so handlers still see the old state.
 		if (state != nextState) {
-			SingletonMonoBehaviour<GameEventSender>.Instance.OnGameStateEnd (state);
-			SingletonMonoBehaviour<GameEventSender>.Instance.OnGameStateInit (nextState);
+			GameEventSender.Instance.OnGameStateEnd (state);
+			GameEventSender.Instance.OnGameStateInit (nextState);
 			state = nextState;
 		}
 	}

@@ -70,7 +70,7 @@ public class GamePanel : GUIPanel
 
     public void EndGame()
     {
-        SingletonMonoBehaviour<GameMgr>.Instance.OnInitReult();
+        GameMgr.Instance.OnInitReult();
     }
 
     public void SetExplainActive(bool isShow)
@@ -106,12 +106,12 @@ public class GamePanel : GUIPanel
     #region DOOR
     public void CloseDoor(float doorMoveDuration)
     {
-        SingletonMonoBehaviour<SoundEffectMgr>.Instance.Set(SEType.DOOR_OPEN);
+        SoundEffectMgr.Instance.Set(SEType.DOOR_OPEN);
         iTween.ValueTo(gameObject, iTween.Hash("from", 1f, "to", 0f, "time", doorMoveDuration, "onupdate", "updateDoorOpen", "easeType", iTween.EaseType.easeInOutSine));
     }
     public void OpenDoor(float doorMoveDuration)
     {
-        SingletonMonoBehaviour<SoundEffectMgr>.Instance.Set(SEType.DOOR_OPEN);
+        SoundEffectMgr.Instance.Set(SEType.DOOR_OPEN);
         iTween.ValueTo(gameObject, iTween.Hash("from", 0f, "to", 1f, "time", doorMoveDuration, "onupdate", "updateDoorOpen", "easeType", iTween.EaseType.easeInOutSine));
     }
 

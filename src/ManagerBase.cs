@@ -20,17 +20,17 @@ public class ManagerBase<T> : SingletonMonoBehaviour<T> where T : SingletonMonoB
 
         // Handlers are added in Awake, before GameMgr.Start enters Title, so they exist when the
         // first state begins.
-        SingletonMonoBehaviour<GameEventSender>.Instance.SetAwakeEvent(GameState.Title, AwakeTitle);
-		SingletonMonoBehaviour<GameEventSender>.Instance.SetAwakeEvent(GameState.InGame, AwakeInGame);
-        SingletonMonoBehaviour<GameEventSender>.Instance.SetAwakeEvent(GameState.Result , AwakeResult);
+        GameEventSender.Instance.SetAwakeEvent(GameState.Title, AwakeTitle);
+		GameEventSender.Instance.SetAwakeEvent(GameState.InGame, AwakeInGame);
+        GameEventSender.Instance.SetAwakeEvent(GameState.Result , AwakeResult);
 
-		SingletonMonoBehaviour<GameEventSender>.Instance.SetStartEvent(GameState.Title, StartTitle);
-		SingletonMonoBehaviour<GameEventSender>.Instance.SetStartEvent(GameState.InGame, StartInGame);
-        SingletonMonoBehaviour<GameEventSender>.Instance.SetStartEvent(GameState.Result , StartResult);
+		GameEventSender.Instance.SetStartEvent(GameState.Title, StartTitle);
+		GameEventSender.Instance.SetStartEvent(GameState.InGame, StartInGame);
+        GameEventSender.Instance.SetStartEvent(GameState.Result , StartResult);
 
-		SingletonMonoBehaviour<GameEventSender>.Instance.SetEndEvent(GameState.Title, EndTitle);
-		SingletonMonoBehaviour<GameEventSender>.Instance.SetEndEvent(GameState.InGame, EndInGame);
-        SingletonMonoBehaviour<GameEventSender>.Instance.SetEndEvent(GameState.Result , EndResult);
+		GameEventSender.Instance.SetEndEvent(GameState.Title, EndTitle);
+		GameEventSender.Instance.SetEndEvent(GameState.InGame, EndInGame);
+        GameEventSender.Instance.SetEndEvent(GameState.Result , EndResult);
 
 	}
 

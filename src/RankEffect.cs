@@ -49,7 +49,7 @@ public class RankEffect : MonoBehaviour
 					systems.Stop ();
 				}
 			}
-			SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<EffectPanel>().RemoveEffect(this);
+			GUIManagerEx.Instance.GetPanel<EffectPanel>().RemoveEffect(this);
 		}
 	}
 }

@@ -29,7 +29,7 @@ public class ResultPanel : GUIPanel
     public override void OnOpen()
     {
         base.OnOpen();
-        lastScore=SingletonMonoBehaviour<TypeMgr>.Instance.GetScoreData();
+        lastScore=TypeMgr.Instance.GetScoreData();
         scoreText.text=lastScore.Score.ToString();
         stageText.text=lastScore.Floor.ToString();
         playTimeText.text=lastScore.PlayTime.ToString("0.00");
@@ -42,7 +42,7 @@ public class ResultPanel : GUIPanel
 
     public void OnTapResultPanel()
     {
-        SingletonMonoBehaviour<GameMgr>.Instance.OnInitTitle();
+        GameMgr.Instance.OnInitTitle();
     }
 
     public void OnPressTweetButton()

@@ -34,7 +34,7 @@ public class TitlePanel : GUIPanel
         if(!StopButtonPress)
         {
             StopButtonPress = true;
-            SingletonMonoBehaviour<GameMgr>.Instance.OnInitGame();
+            GameMgr.Instance.OnInitGame();
         }
     }
 

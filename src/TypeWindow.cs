@@ -66,12 +66,12 @@ public class TypeWindow : MonoBehaviour
     /// </summary>
     void updatePosition(bool isLerp)
     {
-        var mainCamera = SingletonMonoBehaviour<CameraMgr>.Instance.MainCamera;
-        var guiCamera= SingletonMonoBehaviour<GUIManagerEx>.Instance.GUICamera;
+        var mainCamera = CameraMgr.Instance.MainCamera;
+        var guiCamera= GUIManagerEx.Instance.GUICamera;
         var enemypos = followEnemy.transform.position + Vector3.up * Yoffset;
         var pos = mainCamera.WorldToScreenPoint(enemypos);
         var targetpos = guiCamera.ScreenToWorldPoint(pos);
-        var typepanel= SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<TypePanel>();
+        var typepanel= GUIManagerEx.Instance.GetPanel<TypePanel>();
         var localpos=typepanel.transform.InverseTransformPoint(targetpos);
         rectTran.localPosition=localpos;
     }

@@ -658,7 +658,7 @@ public class WordMgr
 		while (cnt++ < 100) {
 			// The level comes from the DirectorMgr singleton at each draw, so a level change
 			// applies to the next word created.
-			Word word = wordData.getWord (SingletonMonoBehaviour<DirectorMgr>.Instance.Level);
+			Word word = wordData.getWord (DirectorMgr.Instance.Level);
             List<string> ini = keySetting.getInitials (word.typeWord);
 			if (checkInitials (ini)) {
 				WordFrame wordFrame = new WordFrame (word.typeWord, word.japWord, ini);

@@ -11,7 +11,7 @@ public class CallTests : GameTest
 	[Fact]
 	public void MusicLoopsOneTrackWithoutRestartingIt()
 	{
-		var bgm = SingletonMonoBehaviour<BGMMgrEx>.Instance;
+		var bgm = BGMMgrEx.Instance;
 		var source = bgm.GetComponent<AudioSource>();
 		bgm.Set(BGMType.Title);
 		bgm.Set(BGMType.Title);
@@ -30,7 +30,7 @@ public class CallTests : GameTest
 	[Fact]
 	public void SoundEffectsHoldBackEqualPriorityForThreeFrames()
 	{
-		var se = SingletonMonoBehaviour<SoundEffectMgr>.Instance;
+		var se = SoundEffectMgr.Instance;
 		se.Set(SEType.GOOD);
 		se.Set(SEType.BAD);
 		se.Set(SEType.HIMEI0);
@@ -49,7 +49,7 @@ public class CallTests : GameTest
 	[Fact]
 	public void KeySoundsRiseFromComboTwentyAndShareTheirGateWithMisses()
 	{
-		var se = SingletonMonoBehaviour<SoundEffectMgr>.Instance;
+		var se = SoundEffectMgr.Instance;
 		var typeSource = se.GetComponentsInChildren<AudioSource>()[1];
 		se.SetTypeSound(45);
 		Assert.Equal(1.5f, typeSource.pitch, 3);
@@ -70,23 +70,23 @@ public class CallTests : GameTest
 	[Fact]
 	public void PlayCountSurvivesARestartUntilReset()
 	{
-		var save = SingletonMonoBehaviour<SaveMgr>.Instance;
+		var save = SaveMgr.Instance;
 		save.ResetSave();
 		Assert.Equal(1, save.LoadPlayCount());
 		save.CountUpAndSavePlayCount();
 		save.CountUpAndSavePlayCount();
 		scene = GameScene.Load();
-		save = SingletonMonoBehaviour<SaveMgr>.Instance;
+		save = SaveMgr.Instance;
 		Assert.Equal(3, save.LoadPlayCount());
 		save.ResetSave();
 		scene = GameScene.Load();
-		Assert.Equal(1, SingletonMonoBehaviour<SaveMgr>.Instance.LoadPlayCount());
+		Assert.Equal(1, SaveMgr.Instance.LoadPlayCount());
 	}
 
 	[Fact]
 	public void InputMgrReadsHeldKeysAndTheFirstFrameOfEach()
 	{
-		var input = SingletonMonoBehaviour<InputMgr>.Instance;
+		var input = InputMgr.Instance;
 		Engine.Step(GameScene.FrameTime, "", KeyCode.A, KeyCode.W);
 		Assert.True(input.GetKey(InputKey.Left) && input.GetKeyDown(InputKey.Left));
 		Assert.Equal(new Vector2(-1, 1), input.GetArrow());
@@ -102,7 +102,7 @@ public class CallTests : GameTest
 	[Fact]
 	public void ScoreAddsUpAndGoesBackToZeroWhenARoundStarts()
 	{
-		var score = SingletonMonoBehaviour<ScoreMgr>.Instance;
+		var score = ScoreMgr.Instance;
 		score.AddScore(30);
 		score.AddScore(12);
 		Assert.Equal(42, score.Score);
@@ -157,7 +157,7 @@ public class CallTests : GameTest
 	[Fact]
 	public void PanelsOpenCloseAndAreFoundByType()
 	{
-		var gui = SingletonMonoBehaviour<GUIManagerEx>.Instance;
+		var gui = GUIManagerEx.Instance;
 		Assert.False(gui.IsOpen<ResultPanel>());
 		var result = gui.Open<ResultPanel>();
 		Assert.Same(gui.GetPanel<ResultPanel>(), result);
@@ -179,7 +179,7 @@ public class CallTests : GameTest
 	[Fact]
 	public void EnemyPoolReusesARemovedEnemy()
 	{
-		var enemies = SingletonMonoBehaviour<EnemyMgr>.Instance;
+		var enemies = EnemyMgr.Instance;
 		var first = enemies.Set(3, Vector3.zero, Quaternion.identity);
 		Assert.IsType<Enemy4>(first);
 		Assert.Equal(1, enemies.CurrentSpawnedNum);
@@ -198,7 +198,7 @@ public class CallTests : GameTest
 		scene.Click("OnTapTitlePanel");
 		scene.Seconds(1.6f);
 		Assert.Equal("closed", scene.Doors());
-		var panel = SingletonMonoBehaviour<GUIManagerEx>.Instance.GetPanel<GamePanel>();
+		var panel = GUIManagerEx.Instance.GetPanel<GamePanel>();
 		panel.OpenDoor(1f);
 		scene.Seconds(0.5f);
 		Assert.Equal("moving", scene.Doors());

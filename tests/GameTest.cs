@@ -62,5 +62,5 @@ public abstract class GameTest : IDisposable
 
 	protected float Clock() { return float.Parse(scene.TimeText.text); }
 
-	protected GameState State { get { return SingletonMonoBehaviour<GameMgr>.Instance.state; } }
+	protected GameState State { get { return GameMgr.Instance.state; } }
 }

@@ -8,7 +8,7 @@ using Xunit;
 /// </summary>
 public class PlayTests : GameTest
 {
-	GUIManagerEx gui { get { return SingletonMonoBehaviour<GUIManagerEx>.Instance; } }
+	GUIManagerEx gui { get { return GUIManagerEx.Instance; } }
 
 	[Fact]
 	public void TitleTurnsAlternatesAndStartsOneRoundPerOpening()
@@ -59,7 +59,7 @@ public class PlayTests : GameTest
 		Assert.All(scene.Words(), w => Assert.True(w.japanese != "" && w.romaji != "" && !w.locked));
 		scene.Seconds(0.7f);
 		Assert.Equal("open", scene.Doors());
-		var camera = SingletonMonoBehaviour<CameraMgr>.Instance;
+		var camera = CameraMgr.Instance;
 		Assert.Equal(0, camera.GetCurrentPosData().StageIndex);
 		Assert.Equal(camera.GetCurrentPosData().transform.position, camera.MainCamera.transform.position);
 		var spawnPoints = camera.GetCurrentPosData().PosDatas;
@@ -108,7 +108,7 @@ public class PlayTests : GameTest
 		Assert.StartsWith("se_HIMEI", effectSounds[1]);
 		Assert.Single(scene.Words());
 		var dead = enemy.Single(e => e.GetComponent<Animator>().GetInteger("STATE") >= 100);
-		var effects = SingletonMonoBehaviour<EffectMgr>.Instance;
+		var effects = EffectMgr.Instance;
 		Assert.Equal(1, effects.CurrentSpawnedNum);
 		Assert.Equal(dead.transform.position, UnityEngine.Object.FindObjectOfType<DeadEffect>().transform.position);
 
@@ -117,7 +117,7 @@ public class PlayTests : GameTest
 		Assert.Empty(scene.Ranks());
 		scene.Seconds(2f);
 		Assert.False(dead.gameObject.activeSelf);
-		Assert.Equal(1, SingletonMonoBehaviour<EnemyMgr>.Instance.CurrentSpawnedNum);
+		Assert.Equal(1, EnemyMgr.Instance.CurrentSpawnedNum);
 	}
 
 	[Fact]
@@ -140,8 +140,8 @@ public class PlayTests : GameTest
 		}
 		Assert.True(bannerSeen);
 		Assert.Single(sounds, "se_LEVEL_UP");
-		Assert.Equal(1, SingletonMonoBehaviour<DirectorMgr>.Instance.Level);
-		Assert.Equal(1, SingletonMonoBehaviour<CameraMgr>.Instance.GetCurrentPosData().StageIndex);
+		Assert.Equal(1, DirectorMgr.Instance.Level);
+		Assert.Equal(1, CameraMgr.Instance.GetCurrentPosData().StageIndex);
 
 		int score = int.Parse(scene.ScoreText.text);
 		var romaji = scene.Words()[0].romaji;
@@ -181,14 +181,14 @@ public class PlayTests : GameTest
 		var romaji = scene.Words()[0].romaji;
 		Type(romaji + "q");
 		scene.Click("EndGame");
-		float played = SingletonMonoBehaviour<DirectorMgr>.Instance.PlayTime;
+		float played = DirectorMgr.Instance.PlayTime;
 		var expected = new[] { (400 + romaji.Length - 1).ToString(), "1", played.ToString("0.00"), "1",
 			(100f * romaji.Length / (romaji.Length + 1)).ToString("0.00"), (romaji.Length / played).ToString("0.00"), romaji.Length.ToString() };
 		Assert.Equal(expected, scene.ResultTexts.Select(t => t.text));
 
 		Assert.True(scene.Click("OnTapResultPanel"));
 		Assert.True(gui.IsOpen<TitlePanel>() && !gui.IsOpen<ResultPanel>());
-		Assert.False(SingletonMonoBehaviour<BGMMgrEx>.Instance.GetComponent<AudioSource>().isPlaying);
+		Assert.False(BGMMgrEx.Instance.GetComponent<AudioSource>().isPlaying);
 		Assert.Empty(UnityEngine.Object.FindObjectsOfType<EnemyBase>());
 
 		StartRound();

@@ -157,7 +157,7 @@ public class RuleTests : GameTest
 		Assert.Contains("se_BAD", sounds.Skip(heard));
 		Assert.DoesNotContain("se_GOOD", sounds.Skip(heard));
 
-		var score = SingletonMonoBehaviour<TypeMgr>.Instance.GetScoreData();
+		var score = TypeMgr.Instance.GetScoreData();
 		int right = first.Length + second.Length;
 		Assert.Equal((float)right / (right + 1), score.CollectPercent, 4);
 		Assert.Equal(2, score.DestroyNum);
@@ -172,8 +172,8 @@ public class RuleTests : GameTest
 	[InlineData(4, 5, 0, 5)]
 	public void SpawnsGrowWithTheLevelAndTakeTheLevelsPrefabBand(int level, int count, int firstPrefab, int endPrefab)
 	{
-		SingletonMonoBehaviour<CameraMgr>.Instance.MoveRandomIndex(level);
-		SingletonMonoBehaviour<EnemyMgr>.Instance.SpawnOnCurrent(level);
+		CameraMgr.Instance.MoveRandomIndex(level);
+		EnemyMgr.Instance.SpawnOnCurrent(level);
 		var enemies = Object.FindObjectsOfType<EnemyBase>();
 		Assert.Equal(count, enemies.Length);
 		Assert.Equal(count, enemies.Select(e => e.transform.position).Distinct().Count());
@@ -187,7 +187,7 @@ public class RuleTests : GameTest
 	[InlineData(5, 2)]
 	public void LevelsWrapAroundTheStages(int level, int stage)
 	{
-		var cameras = SingletonMonoBehaviour<CameraMgr>.Instance;
+		var cameras = CameraMgr.Instance;
 		cameras.MoveRandomIndex(level);
 		Assert.Equal(stage, cameras.GetCurrentPosData().StageIndex);
 		Assert.Equal(cameras.GetCurrentPosData().transform.position, cameras.MainCamera.transform.position);
@@ -207,9 +207,9 @@ public class RuleTests : GameTest
 	[Fact]
 	public void StateChangesRunEndThenAwakeThenStartWhileTheOldStateHolds()
 	{
-		var events = SingletonMonoBehaviour<GameEventSender>.Instance;
+		var events = GameEventSender.Instance;
 		var log = new List<string>();
-		var game = SingletonMonoBehaviour<GameMgr>.Instance;
+		var game = GameMgr.Instance;
 		events.SetEndEvent(GameState.Title, () => log.Add("end title " + game.state));
 		events.SetStartEvent(GameState.InGame, () => log.Add("start game " + game.state));
 		events.SetAwakeEvent(GameState.InGame, () => log.Add("awake game"));
