@@ -7,7 +7,7 @@ using System.Collections.Generic;
 public class CameraMgr : ManagerBase<CameraMgr> {
 
     Camera _camera;
-    int currentLevelIndexl;
+    int currentLevelIndex;
     public Camera MainCamera{
         get{
             if (_camera == null) {
@@ -63,17 +63,17 @@ public class CameraMgr : ManagerBase<CameraMgr> {
 	}
     public CameraPosData GetCurrentPosData(){
         // Needs a MoveCameraToIndex call first; while the index is still -1 this throws.
-        return cameraPosDataList [currentLevelIndexl][currentCameraPosIndex];
+        return cameraPosDataList [currentLevelIndex][currentCameraPosIndex];
     }
 
     public void MoveRandomIndex(int level){
-        currentLevelIndexl = level;
+        currentLevelIndex = level;
         // Levels wrap around the loaded groups; with 3 groups, level 4 uses group 1.
-        currentLevelIndexl %= cameraPosDataList.Count;
+        currentLevelIndex %= cameraPosDataList.Count;
 
-        var randIndex = Random.Range (0, cameraPosDataList[currentLevelIndexl].Length);
+        var randIndex = Random.Range (0, cameraPosDataList[currentLevelIndex].Length);
 
-        MoveCameraToIndex (randIndex, currentLevelIndexl);
+        MoveCameraToIndex (randIndex, currentLevelIndex);
     }
 
 }

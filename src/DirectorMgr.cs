@@ -118,7 +118,7 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 			currentGameDuration = 0;
 
 			SoundEffectMgr.Instance.Set(SEType.WHISTLE);
-			GameMgr.Instance.OnInitReult ();
+			GameMgr.Instance.OnInitResult ();
 
 		}
 

@@ -17,9 +17,9 @@ public class EffectPanel : GUIPanel
 	{
 		// Init runs before positioning, so a reused effect restarts its timer and image before it
 		// is moved.
-		var panel=getOrCreateEffect();
-		panel.Init(rank);
-		panel.transform.localPosition = screenPos;
+		var effect=getOrCreateEffect();
+		effect.Init(rank);
+		effect.transform.localPosition = screenPos;
 	}
 
 	RankEffect getOrCreateEffect()

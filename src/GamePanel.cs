@@ -70,7 +70,7 @@ public class GamePanel : GUIPanel
 
     public void EndGame()
     {
-        GameMgr.Instance.OnInitReult();
+        GameMgr.Instance.OnInitResult();
     }
 
     public void SetExplainActive(bool isShow)
@@ -124,13 +124,13 @@ public class GamePanel : GUIPanel
         float leftPosX = LeftClosePos.x + (LeftOpenPos.x - LeftClosePos.x) * val;
         float rightPosX = RightClosePos.x + (RightOpenPos.x - RightClosePos.x) * val;
         // Only x is changed; y and z keep whatever the door currently has.
-        Vector3 laccalpos = LeftDoor.transform.localPosition;
-        laccalpos.x = leftPosX;
-        LeftDoor.transform.localPosition = laccalpos;
+        Vector3 leftLocalPos = LeftDoor.transform.localPosition;
+        leftLocalPos.x = leftPosX;
+        LeftDoor.transform.localPosition = leftLocalPos;
 
-        Vector3 raccalpos = RightDoor.transform.localPosition;
-        raccalpos.x = rightPosX;
-        RightDoor.transform.localPosition = raccalpos;
+        Vector3 rightLocalPos = RightDoor.transform.localPosition;
+        rightLocalPos.x = rightPosX;
+        RightDoor.transform.localPosition = rightLocalPos;
     }
 
     #endregion

@@ -34,7 +34,7 @@ public class KeySetting{
 	/// <summary>
 	/// Clears the ん state so a new word does not start with a leftover nFlag from the previous one.
 	/// </summary>
-	public void wordCanncel(){
+	public void wordCancel(){
 		nFlag = false;
 	}
 

@@ -27,7 +27,7 @@ public class SoundEffectMgr : ManagerBase<SoundEffectMgr>
 	/// </summary>
 	Dictionary<SEType,SoundEffectClip> soundDic;
 	int NextAllowedSoundTime=0;
-	SoundEffectClip lastPleyedSound;
+	SoundEffectClip lastPlayedSound;
 	float nextAllowedTypeSoundTime=0;
 
     protected override void Awake()
@@ -36,7 +36,7 @@ public class SoundEffectMgr : ManagerBase<SoundEffectMgr>
 		initDic();
 		if(SoundClips!=null && SoundClips.Count>0)
 		{
-			lastPleyedSound=SoundClips[0];
+			lastPlayedSound=SoundClips[0];
 		}
     }
 
@@ -75,9 +75,9 @@ public class SoundEffectMgr : ManagerBase<SoundEffectMgr>
 		}
 		else
 		{
-			// lastPleyedSound is only seeded when SoundClips is non-empty, so this comparison
+			// lastPlayedSound is only seeded when SoundClips is non-empty, so this comparison
 			// relies on at least one clip being configured.
-			if(lastPleyedSound.priority<soundClip.priority)
+			if(lastPlayedSound.priority<soundClip.priority)
 			{
 				isPlay=true;
 			}
@@ -88,7 +88,7 @@ public class SoundEffectMgr : ManagerBase<SoundEffectMgr>
 			// Example: played on frame 100, so anything of equal or lower priority is dropped
 			// until frame 103.
 			NextAllowedSoundTime=Time.frameCount+SoundIntervalFrame;
-			lastPleyedSound=soundClip;
+			lastPlayedSound=soundClip;
 			GetComponent<AudioSource>().PlayOneShot(soundClip.audioClip);
 		}
 

@@ -9,9 +9,9 @@ public class TitleCamera : MonoBehaviour
 
     void Update()
     {
-        var rotY=cameraPivot.transform.eulerAngles;
+        var angles=cameraPivot.transform.eulerAngles;
         // Rotates at 10 degrees per second, independent of frame rate.
-        rotY.y += rotSpeed * Time.deltaTime;
-        cameraPivot.transform.eulerAngles = rotY;
+        angles.y += rotSpeed * Time.deltaTime;
+        cameraPivot.transform.eulerAngles = angles;
     }
 }

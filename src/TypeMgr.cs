@@ -46,7 +46,7 @@ public class TypeMgr : ManagerBase<TypeMgr>
 		wordMgr.onTypeUpdate = onUpdateInput;
 		wordMgr.onCompleteTarget = onCompleteInput;
 		wordMgr.onLockonTarget = onLockOnTarget;
-		wordMgr.onCanncelLockon = onCanncelLockon;
+		wordMgr.onCancelLockon = onCancelLockon;
 		typePanel = GUIManagerEx.Instance.GetPanel<TypePanel> ();
 		GUIManagerEx.Instance.Open<TypePanel> ();
 	}
@@ -74,7 +74,7 @@ public class TypeMgr : ManagerBase<TypeMgr>
 
 		// Backspace cancels the lock-on and skips all other keys typed in that frame.
 		if(Input.GetKeyDown(KeyCode.Backspace)){
-			wordMgr.canncelLockOn();
+			wordMgr.cancelLockOn();
 		} else {
 			if (!DirectorMgr.Instance.CanInputKey) {
 				return;
@@ -115,9 +115,9 @@ public class TypeMgr : ManagerBase<TypeMgr>
 		typePanel.OnLockOn (id);
 	}
 
-	void onCanncelLockon (int id)
+	void onCancelLockon (int id)
 	{
-		typePanel.CanncelLockOn (id);
+		typePanel.CancelLockOn (id);
 	}
 
 	public bool IsRemainWordHas ()

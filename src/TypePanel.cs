@@ -81,9 +81,9 @@ public class TypePanel : GUIPanel
         LockOnFrame.gameObject.SetActive(false);
     }
 
-    public void CanncelLockOn(int index)
+    public void CancelLockOn(int index)
     {
-        typeWindowList[index].Canncel();
+        typeWindowList[index].Cancel();
         LockOnFrame.gameObject.SetActive(false);
     }
 

@@ -54,7 +54,7 @@ public class TypeWindow : MonoBehaviour
         this.followEnemy = null;
     }
 
-    public void Canncel()
+    public void Cancel()
     {
         japText.text = wordFrame.japWord;
         engText.text = wordFrame.inputtingWord;

@@ -466,8 +466,8 @@ public class WordData
 	{
 		// Picks from the whole list regardless of level; the int upper bound is exclusive, so
 		// data.Length is never used as an index.
-		int ram = UnityEngine.Random.Range (0, data.Length);
-		return data [ram];
+		int randIndex = UnityEngine.Random.Range (0, data.Length);
+		return data [randIndex];
 	}
 
 	public Word getWord (int level)
@@ -478,8 +478,8 @@ public class WordData
 		int maxLimit = Mathf.Min (data.Length / 3 * (level + 1), data.Length);
 		// The int overload of Random.Range excludes its upper bound, so maxLimit itself is never
 		// returned. A negative level would make maxLimit zero or negative.
-		int ram = UnityEngine.Random.Range (0, maxLimit);
-		return data [ram];
+		int randIndex = UnityEngine.Random.Range (0, maxLimit);
+		return data [randIndex];
 	}
 
 
@@ -511,7 +511,7 @@ public class WordMgr
 	public Action<int> onCompleteTarget;
 	public Action<int> onLockonTarget;
 		
-	public Action<int> onCanncelLockon;
+	public Action<int> onCancelLockon;
 	public WordData wordData;
 
 	/// <summary>
@@ -719,16 +719,16 @@ public class WordMgr
 	{
 		nowInputCnt = 0;
 		lockOnStrIndex = -1;
-		keySetting.wordCanncel ();
+		keySetting.wordCancel ();
 	}
 
-	public void canncelLockOn ()
+	public void cancelLockOn ()
 	{
 		if (lockOnStrIndex > -1) {
 			// Restores the displayed remaining text to the full spelling. originalWord keeps any
 			// alternate spelling chosen while typing.
 			activeWordAry [lockOnStrIndex].inputtingWord = activeWordAry [lockOnStrIndex].originalWord;
-			onCanncelLockon (lockOnTargetID);
+			onCancelLockon (lockOnTargetID);
 			outLockOn ();
 		}
 	}

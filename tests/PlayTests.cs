@@ -15,7 +15,7 @@ public class PlayTests : GameTest
 	{
 		scene.Frames(1);
 		Assert.True(gui.IsOpen<TitlePanel>() && gui.IsOpen<EffectPanel>());
-		Assert.InRange(UnityEngine.Object.FindObjectOfType<TitleEemy>().GetComponent<Animator>().GetInteger("STATE"), 10, 16);
+		Assert.InRange(UnityEngine.Object.FindObjectOfType<TitleEnemy>().GetComponent<Animator>().GetInteger("STATE"), 10, 16);
 		Assert.True(scene.TitleExplain1.activeSelf && !scene.TitleExplain2.activeSelf);
 		float turned = scene.TitlePivot.transform.eulerAngles.y;
 		scene.Seconds(2f);

@@ -89,7 +89,7 @@ public class RuleTests : GameTest
 		words.onLockonTarget = id => log.Add("lock " + id);
 		words.onTypeUpdate = (id, right) => log.Add("update " + id + " " + right);
 		words.onCompleteTarget = id => log.Add("complete " + id);
-		words.onCanncelLockon = id => log.Add("cancel " + id);
+		words.onCancelLockon = id => log.Add("cancel " + id);
 		var setting = new KeySetting();
 		words.activeWordAry.Add(new WordFrame("SIRO", "白", setting.getInitials("SIRO")) { id = 7 });
 		words.activeWordAry.Add(new WordFrame("MATI", "町", setting.getInitials("MATI")) { id = 8 });
@@ -98,7 +98,7 @@ public class RuleTests : GameTest
 		Assert.Equal(1, words.inputKey("m"));
 		Assert.Equal(-1, words.inputKey("s"));
 		Assert.Equal("ATI", words.CurrentWord.inputtingWord);
-		words.canncelLockOn();
+		words.cancelLockOn();
 		Assert.Equal(-1, words.lockOnStrIndex);
 		Assert.Equal("MATI", words.activeWordAry[1].inputtingWord);
 		Assert.Equal(new[] { "lock 8", "update 8 True", "update 8 False", "cancel 8" }, log);
@@ -113,13 +113,13 @@ public class RuleTests : GameTest
 	public void AWordLetGoAfterADoubledNLeavesNoTraceForTheNext()
 	{
 		var words = new WordMgr();
-		words.onLockonTarget = words.onCanncelLockon = words.onCompleteTarget = id => { };
+		words.onLockonTarget = words.onCancelLockon = words.onCompleteTarget = id => { };
 		words.onTypeUpdate = (id, right) => { };
 		var setting = new KeySetting();
 		words.activeWordAry.Add(new WordFrame("KANSAI", "関西", setting.getInitials("KANSAI")));
 		words.activeWordAry.Add(new WordFrame("NEKO", "ネコ", setting.getInitials("NEKO")));
 		foreach (var key in "kann") Assert.Equal(1, words.inputKey(key.ToString()));
-		words.canncelLockOn();
+		words.cancelLockOn();
 		Assert.Equal(1, words.inputKey("n"));
 	}
 

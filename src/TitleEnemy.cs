@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TitleEemy : MonoBehaviour 
+public class TitleEnemy : MonoBehaviour 
 {
 
     /// <summary>
