@@ -2,16 +2,16 @@ using UnityEngine;
 using MyUtil;
 
 /// <summary>
-/// Keeps one Awake, Start and End handler chain per GameState, indexed by the enum value. There are
-/// 4 slots, so GameState must stay within 0 to 3.
+/// Keeps one Awake, Start and End handler chain per GameState, indexed by the enum value, with one
+/// slot for each state before MAX_NUMBER.
 /// </summary>
 public class GameEventSender : SingletonMonoBehaviour<GameEventSender> {
 
 
     public delegate void GameEvent();
-	GameEvent [] gameStateAwakeEvent = new GameEvent[4];
-	GameEvent [] gameStateStartEvent = new GameEvent[4];
-	GameEvent [] gameStateEndEvent = new GameEvent[4];
+	GameEvent [] gameStateAwakeEvent = new GameEvent[(int)GameState.MAX_NUMBER];
+	GameEvent [] gameStateStartEvent = new GameEvent[(int)GameState.MAX_NUMBER];
+	GameEvent [] gameStateEndEvent = new GameEvent[(int)GameState.MAX_NUMBER];
 
 	public void OnGameStateInit(GameState state){
 
