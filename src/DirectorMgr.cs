@@ -63,7 +63,7 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 
 	}
 
-	System.Collections.IEnumerator coroutineTitleDirection(){
+	IEnumerator coroutineTitleDirection(){
 
 		yield return new WaitForSeconds (1.5f);
 
@@ -165,7 +165,7 @@ public class DirectorMgr : ManagerBase<DirectorMgr> {
 		}
 	}
 
-	System.Collections.IEnumerator coroutineDoorCloseAndOpen(){
+	IEnumerator coroutineDoorCloseAndOpen(){
         if (GameMgr.Instance.state != GameState.InGame)
         {
             yield break;

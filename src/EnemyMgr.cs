@@ -26,7 +26,7 @@ public class EnemyMgr : PoolMgrBase<EnemyBase ,EnemyMgr> {
     public void SpawnEnemy(int index, Vector3 pos)
     {
         EnemyBase enemy = Set(index, pos, Quaternion.identity);
-        WordFrame frame = TypeMgr.Instance.SetWordFrame(enemy);
+        TypeMgr.Instance.SetWordFrame(enemy);
     }
 
     public void SpawnOnCurrent(int level)

@@ -29,7 +29,7 @@ public class GUIManagerEx : GUIManagerBase<GUIManagerEx> {
 		StartCoroutine (coroutineCloseTitlePanelLater ());
     }
 
-	System.Collections.IEnumerator coroutineCloseTitlePanelLater(){
+	IEnumerator coroutineCloseTitlePanelLater(){
 		yield return new WaitForSeconds (1.5f);
 
 		Close<TitlePanel> ();

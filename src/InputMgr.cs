@@ -117,7 +117,7 @@ public class InputMgr : ManagerBase<InputMgr>
 	void updateKeyDown(){
         for (int i = 0; i < inputKey.Length; i++) {
             // True only on the first frame a key is held.
-            inputKeyDown[i] = (!lastInputKey[i] && inputKey[i] == true) ? true : false;
+            inputKeyDown[i] = !lastInputKey[i] && inputKey[i];
 		}
 
 		for (int i = 0; i < inputKey.Length; i++) {

@@ -187,7 +187,7 @@ public class TypeMgr : ManagerBase<TypeMgr>
 		result.PlayTime = DirectorMgr.Instance.PlayTime;
 		result.DestroyNum = destroyCnt;
 		// Zero when no keys were typed, which avoids dividing by zero.
-		result.CollectPercent = collectKeyCnt + missKeyCnt == 0 ? 0 : (float)collectKeyCnt / (float)(collectKeyCnt + missKeyCnt);
+		result.CollectPercent = collectKeyCnt + missKeyCnt == 0 ? 0 : (float)collectKeyCnt / (collectKeyCnt + missKeyCnt);
 		result.Speed = collectKeyCnt / result.PlayTime;
 		result.MaxCombo = maxCombo;
 		return result;

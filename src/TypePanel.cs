@@ -97,9 +97,7 @@ public class TypePanel : GUIPanel
         LockOnFrame.transform.SetAsLastSibling();
         LockOnFrame.transform.localPosition = rec.localPosition;
         // Only the size is copied, so the frame matches the locked window exactly.
-        var size = LockOnFrame.sizeDelta;
-        size = rec.sizeDelta;
-        LockOnFrame.sizeDelta = size;
+        LockOnFrame.sizeDelta = rec.sizeDelta;
     }
 
     public Vector3 GetWordPos(int id)

@@ -11,11 +11,6 @@ public class WordData
 {
 
 	/// <summary>
-	/// Not referenced anywhere in this class.
-	/// </summary>
-	private static Comparison<Word> ad;
-
-	/// <summary>
 	/// Fixed at 361 entries; the constructor fills every index 0..360, so adding a word means
 	/// growing this size too or the last entries are never set.
 	/// </summary>
