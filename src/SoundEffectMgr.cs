@@ -26,7 +26,7 @@ public class SoundEffectMgr : ManagerBase<SoundEffectMgr>
 	/// Built from SoundClips in Awake; a duplicate SEType in the list throws on Add.
 	/// </summary>
 	Dictionary<SEType,SoundEffectClip> soundDic;
-	int NextAllowedSoundTime=0;
+	int NextAllowedSoundFrame=0;
 	SoundEffectClip lastPlayedSound;
 	float nextAllowedTypeSoundTime=0;
 
@@ -69,7 +69,7 @@ public class SoundEffectMgr : ManagerBase<SoundEffectMgr>
 			return;
 		}
 
-		if(Time.frameCount>=NextAllowedSoundTime)
+		if(Time.frameCount>=NextAllowedSoundFrame)
 		{
 			isPlay=true;
 		}
@@ -87,7 +87,7 @@ public class SoundEffectMgr : ManagerBase<SoundEffectMgr>
 		{
 			// Example: played on frame 100, so anything of equal or lower priority is dropped
 			// until frame 103.
-			NextAllowedSoundTime=Time.frameCount+SoundIntervalFrame;
+			NextAllowedSoundFrame=Time.frameCount+SoundIntervalFrame;
 			lastPlayedSound=soundClip;
 			GetComponent<AudioSource>().PlayOneShot(soundClip.audioClip);
 		}
